@@ -1,0 +1,51 @@
+using System.Collections;
+using System.Reflection;
+using ModdingUtils.MonoBehaviours;
+using UnboundLib.GameModes;
+using UnityEngine;
+
+namespace MitaRia.MonoBehaviours
+{
+    public class DoubleVisionMono : MonoBehaviour
+    {
+        private Player player;
+        private Gun gun;
+        private Gun newGun;
+        private ProjectileHit projectile;
+
+        private void Awake()
+        {
+
+        }
+
+        private void Start()
+        {
+            this.player = base.GetComponent<Player>();
+            this.gun = base.GetComponent<Gun>();
+            this.projectile = base.GetComponent<ProjectileHit>();
+            this.newGun = new DoubleGun();
+            var spawnBulletEffect = player.gameObject.AddComponent<SpawnBulletsEffect>();
+            // Calls Gun's non-public getShootRotation through reflection with arguments (0, 0,
+            // 0f), then turns the resulting rotation into the direction the extra bullet flies.
+            spawnBulletEffect.SetDirection((Quaternion)typeof(Gun).InvokeMember("getShootRotation", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, gun, new object[] { 0, 0, 0f }) * Vector3.forward);
+            // Offsets the spawn point 0.25 units along the projectile's local right axis, so the
+            // extra bullet appears beside the shot.
+            spawnBulletEffect.SetPosition(projectile.transform.position + 0.25f * projectile.transform.right);
+
+            SpawnBulletsEffect.CopyGunStats(gun, newGun);
+            spawnBulletEffect.SetGun(newGun);
+
+            // After every pick phase, the stats are copied again so newGun keeps up with cards
+            // taken since Start.
+            GameModeManager.AddHook("PickEnd", af);
+        }
+
+        private IEnumerator af(IGameModeHandler gm)
+        {
+            SpawnBulletsEffect.CopyGunStats(gun, newGun);
+            yield break;
+        }
+    }
+
+    class DoubleGun : Gun { }
+}
