@@ -56,4 +56,30 @@ namespace MitaRia.MonoBehaviours
             });
         }
     }
+
+    // Rides on the bullet whose view ID it was given and makes it flap upwards.
+    public class FlappyBulletEffect : MonoBehaviour, IPunInstantiateMagicCallback
+    {
+        private const float flapInterval = 0.5f;
+        private Transform bullet;
+        private float sinceFlap;
+
+        public void OnPhotonInstantiate(PhotonMessageInfo info)
+        {
+            this.bullet = PhotonView.Find((int)info.photonView.InstantiationData[0]).transform;
+            this.transform.SetParent(this.bullet);
+        }
+
+        private void Update()
+        {
+            // The registered prefab rides on no bullet.
+            if (this.bullet == null) { return; }
+            this.sinceFlap += Time.deltaTime;
+            if (this.sinceFlap >= flapInterval)
+            {
+                this.sinceFlap -= flapInterval;
+                this.bullet.position += Vector3.up;
+            }
+        }
+    }
 }

@@ -1,11 +1,6 @@
 using UnityEngine;
-using ModdingUtils.RoundsEffects;
 using UnboundLib;
-using UnboundLib.Networking;
 using UnboundLib.Cards;
-using UnityEngine.Events;
-using UnboundLib.Extensions;
-using ModdingUtils.Extensions;
 using System.Runtime.CompilerServices;
 
 namespace MitaRia
@@ -59,6 +54,14 @@ namespace MitaRia
             {
                 this.ready = false;
             }
+        }
+    }
+
+    public class AdaptMag : CustomCard
+    {
+        public override void OnAddCard(Player player, Gun gun, GunAmmo gunAmmo, CharacterData data, HealthHandler health, Gravity gravity, Block block, CharacterStatModifiers characterStats)
+        {
+            player.gameObject.AddComponent<AdaptMagMono>();
         }
     }
 }
