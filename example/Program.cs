@@ -7,7 +7,7 @@ using UnboundLib.GameModes;
 using UnityEngine;
 
 new GameObject("MitaRia", typeof(MitaRiaPlugin)); // as BepInEx loads it
-var player = new GameObject("Player", typeof(Player), typeof(Gun), typeof(ProjectileHit), typeof(CharacterStatModifiers)).GetComponent<Player>();
+var player = new GameObject("Player", typeof(Player), typeof(Gun), typeof(CharacterStatModifiers)).GetComponent<Player>();
 var gun = player.GetComponent<Gun>();
 for (int frame = 0; frame < 28; frame++)
 {

@@ -21,6 +21,7 @@ public class Gun : MonoBehaviour
         var bullet = new GameObject("Bullet heading " + heading, typeof(ProjectileHit), typeof(PhotonView));
         bullet.GetComponent<ProjectileHit>().ownPlayer = owner;
         bullet.transform.position = position;
+        bullet.transform.rotation = transform.rotation;
         foreach (var spawn in objectsToSpawn) GameObject.Instantiate(spawn.AddToProjectile, bullet.transform);
         return bullet;
     }

@@ -10,6 +10,7 @@ namespace UnboundLib.GameModes
     {
         static readonly List<(string key, Func<IGameModeHandler, IEnumerator> hook)> hooks = [];
         public static void AddHook(string key, Func<IGameModeHandler, IEnumerator> hook) => hooks.Add((key, hook));
+        public static void RemoveHook(string key, Func<IGameModeHandler, IEnumerator> hook) => hooks.Remove((key, hook));
 
         public static void RunHooks(string key)
         {
@@ -32,7 +33,6 @@ namespace UnboundLib.Cards
             cards.Add(card);
         }
 
-        // The game's pick: the card gun's objectsToSpawn join the player's gun, then OnAddCard.
         public void Pick(Player player)
         {
             var gun = player.GetComponent<Gun>();

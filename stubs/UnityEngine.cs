@@ -55,7 +55,6 @@ public class MonoBehaviour : Component
 {
     bool started;
 
-    // Start runs once, before the first Update.
     public static void RunFrame()
     {
         foreach (var m in live.OfType<MonoBehaviour>().Where(m => !m.started).ToList()) { m.started = true; m.Call("Start"); }

@@ -22,7 +22,7 @@ public class JobTests
         return player;
     }
 
-    static Player NewPlayer(string card) => Pick(new GameObject("Player", typeof(Player), typeof(Gun), typeof(ProjectileHit), typeof(CharacterStatModifiers)).GetComponent<Player>(), card);
+    static Player NewPlayer(string card) => Pick(new GameObject("Player", typeof(Player), typeof(Gun), typeof(CharacterStatModifiers)).GetComponent<Player>(), card);
 
     [Fact]
     public void AdaptMagAddsOneRoundPerReload()

@@ -23,14 +23,14 @@ namespace MitaRia.MonoBehaviours
             this.player = base.GetComponent<Player>();
             this.gun = base.GetComponent<Gun>();
             this.projectile = base.GetComponent<ProjectileHit>();
-            this.newGun = new DoubleGun();
+            this.newGun = new GameObject("DoubleGun").AddComponent<DoubleGun>();
             var spawnBulletEffect = player.gameObject.AddComponent<SpawnBulletsEffect>();
             // Calls Gun's non-public getShootRotation through reflection with arguments (0, 0,
             // 0f), then turns the resulting rotation into the direction the extra bullet flies.
             spawnBulletEffect.SetDirection((Quaternion)typeof(Gun).InvokeMember("getShootRotation", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, gun, new object[] { 0, 0, 0f }) * Vector3.forward);
-            // Offsets the spawn point 0.25 units along the projectile's local right axis, so the
+            // Offsets the spawn point 0.25 units along the gun's local right axis, so the
             // extra bullet appears beside the shot.
-            spawnBulletEffect.SetPosition(projectile.transform.position + 0.25f * projectile.transform.right);
+            spawnBulletEffect.SetPosition(gun.transform.position + 0.25f * gun.transform.right);
 
             SpawnBulletsEffect.CopyGunStats(gun, newGun);
             spawnBulletEffect.SetGun(newGun);
@@ -38,6 +38,11 @@ namespace MitaRia.MonoBehaviours
             // After every pick phase, the stats are copied again so newGun keeps up with cards
             // taken since Start.
             GameModeManager.AddHook("PickEnd", af);
+        }
+
+        private void OnDestroy()
+        {
+            GameModeManager.RemoveHook("PickEnd", af);
         }
 
         private IEnumerator af(IGameModeHandler gm)
