@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnboundLib;
 using UnboundLib.Cards;
-using System.Runtime.CompilerServices;
 
 namespace MitaRia
 {
@@ -19,8 +17,8 @@ namespace MitaRia
 
         void Awake()
         {
-            this.player = (Player)this.gameObject.GetComponent<Player>();
-            this.gun = (Gun)this.gameObject.GetComponent<Gun>();
+            this.player = this.gameObject.GetComponent<Player>();
+            this.gun = this.gameObject.GetComponent<Gun>();
         }
 
         void Start()

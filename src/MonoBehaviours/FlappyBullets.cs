@@ -1,6 +1,5 @@
 using Photon.Pun;
 using UnityEngine;
-using HarmonyLib;
 
 namespace MitaRia.MonoBehaviours
 {
@@ -15,7 +14,7 @@ namespace MitaRia.MonoBehaviours
                 if (_flapBullet != null) { return _flapBullet; }
 
                 _flapBullet = new GameObject("FlappyBullets", typeof(FlappyBulletEffect), typeof(PhotonView));
-                UnityEngine.GameObject.DontDestroyOnLoad(_flapBullet);
+                GameObject.DontDestroyOnLoad(_flapBullet);
 
                 return _flapBullet;
             }
