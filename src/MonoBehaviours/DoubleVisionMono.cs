@@ -37,15 +37,15 @@ namespace MitaRia.MonoBehaviours
 
             // After every pick phase, the stats are copied again so newGun keeps up with cards
             // taken since Start.
-            GameModeManager.AddHook("PickEnd", af);
+            GameModeManager.AddHook("PickEnd", OnPickEnd);
         }
 
         private void OnDestroy()
         {
-            GameModeManager.RemoveHook("PickEnd", af);
+            GameModeManager.RemoveHook("PickEnd", OnPickEnd);
         }
 
-        private IEnumerator af(IGameModeHandler gm)
+        private IEnumerator OnPickEnd(IGameModeHandler gm)
         {
             SpawnBulletsEffect.CopyGunStats(gun, newGun);
             yield break;
